@@ -43,7 +43,7 @@ internal sealed class _SmallBasicProgram
 				i = 1;
 				while (i <= 5)
 				{
-					str = Primitive.SetArrayValue(Primitive.SetArrayValue(File.ReadLine("C:\\\\User1\\\\Small Basic\\\\Assignment\\\\SmallBasic\\\\File\\\\itemdata.txt", i), str[n], i), str, n);
+					str = Primitive.SetArrayValue(Primitive.SetArrayValue(File.ReadLine("itemdata.txt", i), str[n], i), str, n);
 					length = Primitive.SetArrayValue(Primitive.SetArrayValue(Text.GetLength(str[n][i]), length[n], i), length, n);
 					i += 1;
 				}
@@ -53,7 +53,7 @@ internal sealed class _SmallBasicProgram
 				i = 1;
 				while (i <= 8)
 				{
-					str = Primitive.SetArrayValue(Primitive.SetArrayValue(File.ReadLine("C:\\\\User1\\\\Small Basic\\\\Assignment\\\\SmallBasic\\\\File\\\\salesdata.txt", i), str[n], i), str, n);
+					str = Primitive.SetArrayValue(Primitive.SetArrayValue(File.ReadLine("salesdata.txt", i), str[n], i), str, n);
 					length = Primitive.SetArrayValue(Primitive.SetArrayValue(Text.GetLength(str[n][i]), length[n], i), length, n);
 					i += 1;
 				}
