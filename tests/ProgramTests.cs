@@ -20,6 +20,7 @@ public class ProgramTests
 			process.StandardInput.Close();
 			string output = process.StandardOutput.ReadToEnd();
 			process.WaitForExit();
+			Directory.Delete(folder, true);
 			Assert.Equal(0, process.ExitCode);
 			return output;
 		}
