@@ -29,7 +29,7 @@ internal sealed class _SmallBasicProgram
 
 	private static Primitive k;
 
-	private static Primitive flag;
+	private static Primitive salesCounter;
 
 	internal static void _Main()
 	{
@@ -190,7 +190,7 @@ internal sealed class _SmallBasicProgram
 		TextWindow.WriteLine(" ");
 		// Same scheme with three fields per sales row: row t takes linesp1[3t-2] to linesp1[3t],
 		// assuming exactly three fields per line.
-		flag = 1;
+		salesCounter = 1;
 		t = 1;
 		while (t <= 8)
 		{
@@ -201,17 +201,17 @@ internal sealed class _SmallBasicProgram
 				{
 					// Rows 1..8 of str are overwritten again, so the stock table must already be
 					// printed.
-					str = Primitive.SetArrayValue(Primitive.SetArrayValue(linesp1[flag], str[t], "SalesDate"), str, t);
+					str = Primitive.SetArrayValue(Primitive.SetArrayValue(linesp1[salesCounter], str[t], "SalesDate"), str, t);
 				}
 				else if (k == 2)
 				{
-					str = Primitive.SetArrayValue(Primitive.SetArrayValue(linesp1[flag], str[t], "ItemCode"), str, t);
+					str = Primitive.SetArrayValue(Primitive.SetArrayValue(linesp1[salesCounter], str[t], "ItemCode"), str, t);
 				}
 				else if (k == 3)
 				{
-					str = Primitive.SetArrayValue(Primitive.SetArrayValue(linesp1[flag], str[t], "SalesQty"), str, t);
+					str = Primitive.SetArrayValue(Primitive.SetArrayValue(linesp1[salesCounter], str[t], "SalesQty"), str, t);
 				}
-				flag += 1;
+				salesCounter += 1;
 				k += 1;
 			}
 			t += 1;
